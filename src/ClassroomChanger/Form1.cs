@@ -80,6 +80,15 @@ namespace ClassroomChanger
 			}
 		}
 
+		/// <summary>
+		/// The main entry point for the application.
+		/// </summary>
+		[STAThread]
+		static void Main()
+		{
+			Application.Run(new Form1());
+		}
+
 		#region Dispose
 
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
@@ -117,7 +126,7 @@ namespace ClassroomChanger
 		//Localization class makes sure that initialization is done on window thread		
 		public virtual void InitializeStrings()
 		{
-			this.Text = Strings.Get("MAIN_CAPTION","Classroom changer");
+			this.setText = Strings.Get("MAIN_CAPTION","Classroom changer");
 			
 			labelInfo.Text = Strings.Get( "MAIN_INFO_NAME","Fill in the name of that classroom which this computer will be using");
 			this.buttonApply.Text = Strings.Get( "BTN_APPLY", "Apply" );

@@ -228,7 +228,7 @@ namespace Pridelio
             this.labelCaption.ImeMode = ImeMode.NoControl;
             this.labelCaption.Location = new Point(new Size(0xbc, 0x26).Width - 32, new Point(0, 0).Y + 14);
             this.labelCaption.Name = "labelCaption";
-            this.labelCaption.Size = new Size(((this.ClientSize.Width - new Size(0xbc, 0x26).Width) - this.ClientSize.Width) + (this.ClientSize.Width - 0x45), 0x10);
+            this.labelCaption.Size = new Size(((this.ClientSize.Width - new Size(0xbc, 0x26).Width) - this.ClientSize.Width) + (this.ClientSize.Width - 0x45), 0x11);
             this.labelCaption.TabIndex = 13;
             this.labelCaption.DoubleClick += new EventHandler(this.pictureBoxMaximize_Click);
             this.pictureBoxMaximize.Anchor = (AnchorStyles.Right | AnchorStyles.Top);
