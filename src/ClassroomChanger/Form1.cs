@@ -86,6 +86,14 @@ namespace ClassroomChanger
 		[STAThread]
 		static void Main()
 		{
+			// The language file for the user's UI language, when one is installed, gives the texts.
+			if(System.IO.Directory.Exists(Localization.CultureDir))
+			{
+				SortedList available = Localization.GetAvailable();
+				string cultureId = System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+				if(available != null && available.ContainsKey(cultureId))
+					Strings.LocalizationClass = (Localization)available[cultureId];
+			}
 			Application.Run(new Form1());
 		}
 

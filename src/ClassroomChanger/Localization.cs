@@ -8,7 +8,7 @@ namespace ClassroomChanger
 	{
 		private const string ResourceBaseName = "ClassroomChangerLanguage.";
 		private const string ResourceExtension = ".resources";
-		private const string CultureDir = ".\\Localization\\";
+		internal const string CultureDir = ".\\Localization\\";
 
 		private System.Resources.ResourceManager m_Res = null;
 		private string m_Culture = null;
@@ -90,9 +90,7 @@ namespace ClassroomChanger
 		{
 			m_Culture = a_CultureId;	
 			string resFileName = ResourceBaseName + a_CultureId;
-			// Loads from the working directory, not from CultureDir, so the files listed by
-			// GetAvailable are read from a different folder than the one searched.
-			m_Res = System.Resources.ResourceManager.CreateFileBasedResourceManager(resFileName, ".\\", null);
+			m_Res = System.Resources.ResourceManager.CreateFileBasedResourceManager(resFileName, CultureDir, null);
 		}
 
 		#endregion

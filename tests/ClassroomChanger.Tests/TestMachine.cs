@@ -87,22 +87,21 @@ namespace ClassroomChanger.Tests
 		}
 
 		/// <summary>
-		/// Runs the action, closes the message box it shows and gives the box's text (null when
-		/// none showed).
+		/// Runs the action and hands the first form of that type that shows to a_Answer, which
+		/// closes it.
 		/// </summary>
-		public static string AnswerMessageBox(Action a_Action)
+		public static void Answer(string a_FormType, Action<Form> a_Answer, Action a_Action)
 		{
-			string text = null;
 			Timer timer = new Timer();
 			timer.Interval = 200;
 			timer.Tick += delegate
 			{
 				foreach(Form open in Application.OpenForms)
 				{
-					if(open.GetType().Name == "MessageBoxForm")
+					if(open.GetType().Name == a_FormType)
 					{
-						text = (string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open);
-						open.Close();
+						timer.Stop();
+						a_Answer(open);
 						break;
 					}
 				}
@@ -116,6 +115,20 @@ namespace ClassroomChanger.Tests
 			{
 				timer.Dispose();
 			}
+		}
+
+		/// <summary>
+		/// Runs the action, closes the message box it shows and gives the box's text (null when
+		/// none showed).
+		/// </summary>
+		public static string AnswerMessageBox(Action a_Action)
+		{
+			string text = null;
+			Answer("MessageBoxForm", delegate(Form a_Box)
+			{
+				text = (string)a_Box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(a_Box);
+				a_Box.Close();
+			}, a_Action);
 			return text;
 		}
 	}
