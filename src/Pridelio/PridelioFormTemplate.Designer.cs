@@ -510,7 +510,7 @@ namespace Pridelio
             bool flag2 = false;
             if ((((((((this.SizeGripStyle != SizeGripStyle.Hide) & (e.Button == MouseButtons.Left)) & this.ResizeWindow) & (this.WindowState != FormWindowState.Maximized)) == false) ? 0 : 1) == 0) == false)
             {
-                if ((System.DateTime.Now - this.m_LastRefresh).Milliseconds >= 5)
+                if ((System.DateTime.Now - this.m_LastRefresh).TotalMilliseconds >= 5)
                 {
                     if (sender == this.panelRight)
                     {
