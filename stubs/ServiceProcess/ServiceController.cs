@@ -47,6 +47,7 @@ namespace System.ServiceProcess
 		{
 			get
 			{
+				// A service with no file throws here, as it does for every other member.
 				ReadLines();
 				ArrayList dependents = new ArrayList();
 				foreach(string file in Directory.GetFiles(Folder()))
