@@ -32,6 +32,14 @@ namespace ClassroomChanger.Tests
 			}
 		}
 
+		/// <summary>
+		/// Clicks Apply and gives the text of the message box it shows.
+		/// </summary>
+		private string ClickApply()
+		{
+			return TestMachine.AnswerMessageBox(delegate { TestMachine.Find<Button>(m_Form, "buttonApply").PerformClick(); });
+		}
+
 		private static string WriteService(string a_Folder, string a_Name, params string[] a_Lines)
 		{
 			File.WriteAllLines(Path.Combine(a_Folder, a_Name), a_Lines);
@@ -87,7 +95,7 @@ namespace ClassroomChanger.Tests
 			m_Form = TestMachine.OpenForm1();
 			Input.Text = "new room";
 
-			string message = TestMachine.AnswerMessageBox(delegate { TestMachine.Find<Button>(m_Form, "buttonApply").PerformClick(); });
+			string message = ClickApply();
 
 			Assert.Equal("Classroom name changed succesfully!", message);
 			Assert.True(m_Form.IsDisposed);
@@ -105,7 +113,7 @@ namespace ClassroomChanger.Tests
 			m_Processes = new Process[] { TestMachine.StartProcess("Student"), TestMachine.StartProcess("Tutor") };
 			m_Form = TestMachine.OpenForm1();
 
-			string message = TestMachine.AnswerMessageBox(delegate { TestMachine.Find<Button>(m_Form, "buttonApply").PerformClick(); });
+			string message = ClickApply();
 
 			Assert.Contains("You must restart Study Tutor", message);
 			Assert.True(m_Processes[0].WaitForExit(5000));
@@ -120,7 +128,7 @@ namespace ClassroomChanger.Tests
 			m_Processes = new Process[] { TestMachine.StartProcess("StudyServer") };
 			m_Form = TestMachine.OpenForm1();
 
-			string message = TestMachine.AnswerMessageBox(delegate { TestMachine.Find<Button>(m_Form, "buttonApply").PerformClick(); });
+			string message = ClickApply();
 
 			Assert.Contains("Administrator rights", message);
 			Assert.False(m_Form.IsDisposed);
