@@ -108,8 +108,8 @@ namespace Pridelio
 		#region FormInit
 
 		/// <summary>
-		/// Children are moved before their parent, and the form itself never moves, so every
-		/// control shifts down once by the offset.
+		/// Only the form's direct children are moved: a nested control's position is relative to
+		/// its parent, which moves it already. The form itself never moves.
 		/// </summary>
 		private void MoveControls(Control a_Control, int x, int y)
 		{
@@ -119,7 +119,8 @@ namespace Pridelio
 				do
 				{
 					Control controlX = enumerator.Current as Control;
-					this.MoveControls(controlX, x, y);
+					if( a_Control == this )
+						this.MoveControls(controlX, x, y);
 				}
 				while (enumerator.MoveNext() != false);
 			}

@@ -16,6 +16,23 @@ namespace ClassroomChanger.Tests
 				Assert.Equal("Pridelio dialog", TestMachine.Find<Label>(dialog, "labelTitle").Text);
 				Assert.Equal(8 + 24, TestMachine.Find<Label>(dialog, "labelMessage").Top);
 			}
+			// Only the dialog's own controls move down; one inside a panel keeps its place there.
+			using(NestedDialog dialog = new NestedDialog())
+				Assert.Equal(8, dialog.NestedLabel.Top);
+		}
+
+		class NestedDialog : Pridelio.PridelioSimpleFormTemplate
+		{
+			public Label NestedLabel = new Label();
+
+			public NestedDialog()
+			{
+				Panel panel = new Panel();
+				NestedLabel.Location = new Point(8, 8);
+				panel.Controls.Add(NestedLabel);
+				this.Controls.Add(panel);
+				this.InitializeComponents();
+			}
 		}
 
 		[Theory]
