@@ -124,7 +124,8 @@ namespace Pridelio
         {
             RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Pridelio\Shared Components\ClassroomChanger");
             if (registryKey != null)
-                return registryKey.GetValue("InstalledProduct", "") as string;
+                using (registryKey)
+                    return registryKey.GetValue("InstalledProduct", "") as string;
             else
                 return "";
 

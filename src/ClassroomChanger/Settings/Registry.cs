@@ -34,7 +34,8 @@ namespace ClassroomChanger.Settings
 			RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(a_Path);
 			if (key != null)
 			{
-				return key.GetValue(a_Key, a_DefaultValue) as string;
+				using (key)
+					return key.GetValue(a_Key, a_DefaultValue) as string;
 			}
 
 			return a_DefaultValue;
@@ -60,7 +61,8 @@ namespace ClassroomChanger.Settings
 
 			if (key != null)
 			{
-				key.SetValue(a_Key, a_Value);
+				using (key)
+					key.SetValue(a_Key, a_Value);
 			}
 		}
 
@@ -75,7 +77,8 @@ namespace ClassroomChanger.Settings
 
 			if (key != null)
 			{
-				key.SetValue(a_Key, a_Value);
+				using (key)
+					key.SetValue(a_Key, a_Value);
 			}
 		}
 
