@@ -384,7 +384,9 @@ namespace Pridelio
             roundedButtonGraphics.AddLine(0f, bottomArcTop, 0f, 8f);
             roundedButtonGraphics.AddArc(0f, 0f, 0x10, 0x10, 180, 90);
             roundedButtonGraphics.CloseFigure();
-            base.Region = new Region(roundedButtonGraphics);
+            using (Region oldRegion = base.Region)
+                base.Region = new Region(roundedButtonGraphics);
+            roundedButtonGraphics.Dispose();
         }
 
         protected void pictureBoxClose_Click(object sender, EventArgs e)
@@ -563,6 +565,7 @@ namespace Pridelio
             float lineY = heightValue2 - 1;
             graphics.DrawLine(pen, 0f, lineY, widthValue2, lineY);
             graphics.DrawArc(pen, 0f, heightValue2 - 0x10, 0x10, 0x10, 90f, 45f);
+            pen.Dispose();
         }
 
         protected void panelCorner_Paint(object sender, PaintEventArgs e)
@@ -597,7 +600,9 @@ namespace Pridelio
             var point9 = new Point(objectValue6, -1);
             region.AddLine(point9, point8);
             region.CloseFigure();
-            this.panelCorner.Region = new Region(region);
+            using (Region oldRegion = this.panelCorner.Region)
+                this.panelCorner.Region = new Region(region);
+            region.Dispose();
             var black = Color.Black;
             var pen = new Pen(Module1.MixColor(panel.BackColor, black, 0.2f));
             float lineX = widthValue2 - 1;
@@ -609,6 +614,7 @@ namespace Pridelio
                 (float)(0x10 - 0.2f), 0f, 90f);
             float lineY = (float)(heightValue2 - 1);
             e.Graphics.DrawLine(pen, -1f, lineY, widthValue2, lineY);
+            pen.Dispose();
         }
 
         protected void panelTop_Paint(object sender, PaintEventArgs e)
@@ -632,6 +638,8 @@ namespace Pridelio
             float lineX = widthValue2 - 1;
             graphics.DrawLine(darkPen, lineX, 0f, lineX, heightValue2);
             graphics.DrawArc(darkPen, arcLeft, 0f, 0x10, 0x10, 315f, 45f);
+            lightPen.Dispose();
+            darkPen.Dispose();
         }
         
         protected void panelRight_Paint(object sender, PaintEventArgs e)
@@ -647,6 +655,7 @@ namespace Pridelio
             var pen = new Pen(Module1.MixColor(panel.BackColor, black, 0.2f));
             float lineX = widthValue2 - 1;
             graphics.DrawLine(pen, lineX, 0f, lineX, heightValue2);
+            pen.Dispose();
         }
 
         protected void panelLeft_Paint(object sender, PaintEventArgs e)
@@ -661,6 +670,7 @@ namespace Pridelio
             graphics.DrawLine(pen, 0f, 0f, 0f, heightValue2);
             Size objectValue4 = this.panelBottom.Size;
             graphics.DrawArc(pen, 0f, (objectValue4.Height + (heightValue2 - 0x10)), 0x10, 0x10, 135f, 45f);
+            pen.Dispose();
         }
 
         /// <summary>
@@ -683,7 +693,9 @@ namespace Pridelio
             region.AddArc(8f, 6f, 0x10, 0x10, 180f, 90f);
             region.CloseFigure();
 
-            pictureBoxLogo.Region = new Region(region);
+            using (Region oldRegion = pictureBoxLogo.Region)
+                pictureBoxLogo.Region = new Region(region);
+            region.Dispose();
         }
 
         
