@@ -106,6 +106,7 @@ namespace ClassroomChanger
 			{
 				try
 				{
+					Strings.RemoveLocalizationInterface(this);
 					DisposeComponents();
 				}
 				finally
