@@ -363,30 +363,24 @@ namespace Pridelio
 
         protected void OnPaint(object sender, PaintEventArgs e)
         {
-            Size size = base.Size;
-            int width = size.Width;
-            int height = size.Height;
+            float width = base.Size.Width;
+            float height = base.Size.Height;
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
-            var roundedButtonGraphics = new GraphicsPath();
-            double x = width + 0.0;
-            double rightArcStart = x - 16;
-            roundedButtonGraphics.AddLine((float)8f, (float)0f, (float)((float)rightArcStart), (float)0f);
-            float rightArcLeft = (float)rightArcStart;
-            roundedButtonGraphics.AddArc(rightArcLeft, 0f, 16, 16, 270, 90);
-            double y = height + 0.0;
-            float bottomArcTop = (float)(y - 16);
-            float rightEdge = (float)x;
-            roundedButtonGraphics.AddLine(rightEdge, (float)8, rightEdge, bottomArcTop);
-            roundedButtonGraphics.AddArc(rightArcLeft, bottomArcTop, 16, 0x10, 0, 90);
-            float bottomEdge = (float)y;
-            roundedButtonGraphics.AddLine(rightArcLeft, bottomEdge, 8f, bottomEdge);
-            roundedButtonGraphics.AddArc(0f, bottomArcTop, 16, 16, 90, 90);
-            roundedButtonGraphics.AddLine(0f, bottomArcTop, 0f, 8f);
-            roundedButtonGraphics.AddArc(0f, 0f, 0x10, 0x10, 180, 90);
-            roundedButtonGraphics.CloseFigure();
+            var outline = new GraphicsPath();
+            float rightArcLeft = width - 16;
+            outline.AddLine(8f, 0f, rightArcLeft, 0f);
+            outline.AddArc(rightArcLeft, 0f, 16, 16, 270, 90);
+            float bottomArcTop = height - 16;
+            outline.AddLine(width, 8f, width, bottomArcTop);
+            outline.AddArc(rightArcLeft, bottomArcTop, 16, 16, 0, 90);
+            outline.AddLine(rightArcLeft, height, 8f, height);
+            outline.AddArc(0f, bottomArcTop, 16, 16, 90, 90);
+            outline.AddLine(0f, bottomArcTop, 0f, 8f);
+            outline.AddArc(0f, 0f, 16, 16, 180, 90);
+            outline.CloseFigure();
             using (Region oldRegion = base.Region)
-                base.Region = new Region(roundedButtonGraphics);
-            roundedButtonGraphics.Dispose();
+                base.Region = new Region(outline);
+            outline.Dispose();
         }
 
         protected void pictureBoxClose_Click(object sender, EventArgs e)
@@ -555,88 +549,64 @@ namespace Pridelio
         protected void panelBottom_Paint(object sender, PaintEventArgs e)
         {
             Panel panel = sender as Panel;
-            Size objectValue2 = panel.Size;
-            float widthValue2 = objectValue2.Width;
-            Size objectValue3 = panel.Size;
-            float heightValue2 = objectValue3.Height;
+            float width = panel.Size.Width;
+            float height = panel.Size.Height;
             Graphics graphics = e.Graphics;
             graphics.SmoothingMode = SmoothingMode.HighQuality;
             Pen pen = new Pen(Module1.MixColor(panel.BackColor, Color.Black, 0.2f));
-            float lineY = heightValue2 - 1;
-            graphics.DrawLine(pen, 0f, lineY, widthValue2, lineY);
-            graphics.DrawArc(pen, 0f, heightValue2 - 0x10, 0x10, 0x10, 90f, 45f);
+            float lineY = height - 1;
+            graphics.DrawLine(pen, 0f, lineY, width, lineY);
+            graphics.DrawArc(pen, 0f, height - 16, 16, 16, 90f, 45f);
             pen.Dispose();
         }
 
         protected void panelCorner_Paint(object sender, PaintEventArgs e)
         {
             Panel panel = sender as Panel;
-            Size objectValue2 = panel.Size;
-            float widthValue2 = objectValue2.Width;
-            Size objectValue3 = panel.Size;
-            float heightValue2 = objectValue3.Height;
-            Size objectValue4 = this.panelRight.Size;
-            float inset = widthValue2 - ((float)objectValue4.Width);
+            float width = panel.Size.Width;
+            float height = panel.Size.Height;
+            float inset = width - this.panelRight.Size.Width;
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
-            var rectangle = default(System.Drawing.Rectangle);
-            var region = new GraphicsPath();
-            int width = (int)(inset * 2);
+            var path = new GraphicsPath();
+            int arcSize = (int)(inset * 2);
             int arcOrigin = (int)(0f - inset);
-            rectangle = new System.Drawing.Rectangle(arcOrigin, arcOrigin, width, width);
-            region.AddArc(rectangle, 0, 90);
-            int bottom = (int)heightValue2;
-            var point2 = new Point(-1, bottom);
-            int objectValue5 = (int)inset;
-            var point3 = new Point(-1, objectValue5);
-            region.AddLine(point3, point2);
-            int objectValue6 = (int)widthValue2;
-            var point4 = new Point(objectValue6, bottom);
-            var point5 = new Point(-1, bottom);
-            region.AddLine(point5, point4);
-            var point6 = new Point(objectValue6, -1);
-            var point7 = new Point(objectValue6, bottom);
-            region.AddLine(point7, point6);
-            var point8 = new Point(objectValue5, -1);
-            var point9 = new Point(objectValue6, -1);
-            region.AddLine(point9, point8);
-            region.CloseFigure();
+            path.AddArc(new Rectangle(arcOrigin, arcOrigin, arcSize, arcSize), 0, 90);
+            int bottom = (int)height;
+            int radius = (int)inset;
+            path.AddLine(new Point(-1, radius), new Point(-1, bottom));
+            int right = (int)width;
+            path.AddLine(new Point(-1, bottom), new Point(right, bottom));
+            path.AddLine(new Point(right, bottom), new Point(right, -1));
+            path.AddLine(new Point(right, -1), new Point(radius, -1));
+            path.CloseFigure();
             using (Region oldRegion = this.panelCorner.Region)
-                this.panelCorner.Region = new Region(region);
-            region.Dispose();
-            var black = Color.Black;
-            var pen = new Pen(Module1.MixColor(panel.BackColor, black, 0.2f));
-            float lineX = widthValue2 - 1;
-            e.Graphics.DrawLine(pen, lineX, 0f, lineX, heightValue2);
-            e.Graphics.DrawArc(pen, 
-                (float)(widthValue2 - 0x10 - 0.2f),
-                (float)(heightValue2 - 0x10 - 0.2f),
-                (float)(0x10 - 0.2f),
-                (float)(0x10 - 0.2f), 0f, 90f);
-            float lineY = (float)(heightValue2 - 1);
-            e.Graphics.DrawLine(pen, -1f, lineY, widthValue2, lineY);
+                this.panelCorner.Region = new Region(path);
+            path.Dispose();
+            var pen = new Pen(Module1.MixColor(panel.BackColor, Color.Black, 0.2f));
+            float lineX = width - 1;
+            e.Graphics.DrawLine(pen, lineX, 0f, lineX, height);
+            e.Graphics.DrawArc(pen, width - 16 - 0.2f, height - 16 - 0.2f, 16 - 0.2f, 16 - 0.2f, 0f, 90f);
+            float lineY = height - 1;
+            e.Graphics.DrawLine(pen, -1f, lineY, width, lineY);
             pen.Dispose();
         }
 
         protected void panelTop_Paint(object sender, PaintEventArgs e)
         {
             Panel panel = sender as Panel;
-            Size objectValue2 = panel.Size;
-            float widthValue2 = objectValue2.Width;
-            Size objectValue3 = panel.Size;
-            float heightValue2 = objectValue3.Height;
+            float width = panel.Size.Width;
+            float height = panel.Size.Height;
             Graphics graphics = e.Graphics;
             graphics.SmoothingMode = SmoothingMode.HighQuality;
-            var white = Color.White;
-            var lightPen = new Pen(Module1.MixColor(panel.BackColor, white, 0.4f));
-            graphics.DrawLine(lightPen, 0f, heightValue2, 0f, 0f);
-            graphics.DrawLine(lightPen, 0f, 0f, widthValue2, 0f);
-            float arcLeft = widthValue2 - 0x10;
+            var lightPen = new Pen(Module1.MixColor(panel.BackColor, Color.White, 0.4f));
+            graphics.DrawLine(lightPen, 0f, height, 0f, 0f);
+            graphics.DrawLine(lightPen, 0f, 0f, width, 0f);
+            float arcLeft = width - 16;
             graphics.DrawArc(lightPen, arcLeft, 0f, 0x10, 0x10, 270f, 45f);
             graphics.DrawArc(lightPen, 0f, 0f, 0x10, 0x10, 180f, 90f);
-            var black = Color.Black;
-            Pen darkPen = new Pen(Module1.MixColor(panel.BackColor, black, 0.2f));
-            float lineX = widthValue2 - 1;
-            graphics.DrawLine(darkPen, lineX, 0f, lineX, heightValue2);
+            Pen darkPen = new Pen(Module1.MixColor(panel.BackColor, Color.Black, 0.2f));
+            float lineX = width - 1;
+            graphics.DrawLine(darkPen, lineX, 0f, lineX, height);
             graphics.DrawArc(darkPen, arcLeft, 0f, 0x10, 0x10, 315f, 45f);
             lightPen.Dispose();
             darkPen.Dispose();
@@ -645,31 +615,25 @@ namespace Pridelio
         protected void panelRight_Paint(object sender, PaintEventArgs e)
         {
             Panel panel = sender as Panel;
-            Size objectValue2 = panel.Size;
-            float widthValue2 = objectValue2.Width;
-            Size objectValue3 = panel.Size;
-            float heightValue2 = objectValue3.Height;
+            float width = panel.Size.Width;
+            float height = panel.Size.Height;
             Graphics graphics = e.Graphics;
             graphics.SmoothingMode = SmoothingMode.HighQuality;
-            var black = Color.Black;
-            var pen = new Pen(Module1.MixColor(panel.BackColor, black, 0.2f));
-            float lineX = widthValue2 - 1;
-            graphics.DrawLine(pen, lineX, 0f, lineX, heightValue2);
+            var pen = new Pen(Module1.MixColor(panel.BackColor, Color.Black, 0.2f));
+            float lineX = width - 1;
+            graphics.DrawLine(pen, lineX, 0f, lineX, height);
             pen.Dispose();
         }
 
         protected void panelLeft_Paint(object sender, PaintEventArgs e)
         {
             Panel panel = sender as Panel;
-            Size objectValue3 = panel.Size;
-            float heightValue2 = objectValue3.Height;
+            float height = panel.Size.Height;
             Graphics graphics = e.Graphics;
             graphics.SmoothingMode = SmoothingMode.HighQuality;
-            var white = Color.White;
-            var pen = new Pen(Module1.MixColor(panel.BackColor, white, 0.4f));
-            graphics.DrawLine(pen, 0f, 0f, 0f, heightValue2);
-            Size objectValue4 = this.panelBottom.Size;
-            graphics.DrawArc(pen, 0f, (objectValue4.Height + (heightValue2 - 0x10)), 0x10, 0x10, 135f, 45f);
+            var pen = new Pen(Module1.MixColor(panel.BackColor, Color.White, 0.4f));
+            graphics.DrawLine(pen, 0f, 0f, 0f, height);
+            graphics.DrawArc(pen, 0f, this.panelBottom.Size.Height + (height - 16), 16, 16, 135f, 45f);
             pen.Dispose();
         }
 
@@ -678,24 +642,20 @@ namespace Pridelio
         /// </summary>
         protected void pictureBoxLogo_Paint(object sender, PaintEventArgs e)
         {
-            Size objectValue2 = this.pictureBoxLogo.Size;
-            float widthValue2 = objectValue2.Width;
-            Size objectValue3 = this.pictureBoxLogo.Size;
-            float heightValue2 = objectValue3.Height;
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
-            var region = new GraphicsPath();
-            widthValue2 = (float)(widthValue2 - 45f);
-            heightValue2 = (float)(heightValue2 - 2f);
-            region.AddLine(0x10, 6f, widthValue2, 6f);
-            region.AddLine(widthValue2, 6f, widthValue2, heightValue2);
-            region.AddLine(widthValue2, heightValue2, 8f, heightValue2);
-            region.AddLine(8f, heightValue2, 8f, 14f);
-            region.AddArc(8f, 6f, 0x10, 0x10, 180f, 90f);
-            region.CloseFigure();
+            var path = new GraphicsPath();
+            float right = this.pictureBoxLogo.Size.Width - 45f;
+            float bottom = this.pictureBoxLogo.Size.Height - 2f;
+            path.AddLine(16f, 6f, right, 6f);
+            path.AddLine(right, 6f, right, bottom);
+            path.AddLine(right, bottom, 8f, bottom);
+            path.AddLine(8f, bottom, 8f, 14f);
+            path.AddArc(8f, 6f, 16, 16, 180f, 90f);
+            path.CloseFigure();
 
             using (Region oldRegion = pictureBoxLogo.Region)
-                pictureBoxLogo.Region = new Region(region);
-            region.Dispose();
+                pictureBoxLogo.Region = new Region(path);
+            path.Dispose();
         }
 
         
