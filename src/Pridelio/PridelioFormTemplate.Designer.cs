@@ -327,7 +327,7 @@ namespace Pridelio
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                if ((!value && this.m_ResizeWindow) == true)
+                if (!value && this.m_ResizeWindow)
                 {
                     base.Invalidate();
                     base.Refresh();
@@ -490,8 +490,7 @@ namespace Pridelio
 
         protected void panelCorner_MouseDown(object sender, MouseEventArgs e)
         {
-            bool flag = true;
-            if ((((this.SizeGripStyle != SizeGripStyle.Hide) & (e.Button == MouseButtons.Left)) & (this.ResizeWindow != flag)) == true)
+            if (this.SizeGripStyle != SizeGripStyle.Hide && e.Button == MouseButtons.Left && !this.ResizeWindow)
             {
                 this.ResizeWindow = true;
                 this.m_ResizeStart = new Point(e.X, e.Y);
@@ -501,38 +500,30 @@ namespace Pridelio
 
         protected void panelCorner_MouseMove(object sender, MouseEventArgs e)
         {
-            DateTime lastTime;
-            DateTime lastRefresh = new DateTime();
-            bool flag = false;
-            bool flag2 = false;
-            if ((((((((this.SizeGripStyle != SizeGripStyle.Hide) & (e.Button == MouseButtons.Left)) & this.ResizeWindow) & (this.WindowState != FormWindowState.Maximized)) == false) ? 0 : 1) == 0) == false)
+            bool resizeWidth = false;
+            bool resizeHeight = false;
+            if (this.SizeGripStyle != SizeGripStyle.Hide && e.Button == MouseButtons.Left && this.ResizeWindow && this.WindowState != FormWindowState.Maximized)
             {
                 if ((System.DateTime.Now - this.m_LastRefresh).TotalMilliseconds >= 5)
                 {
                     if (sender == this.panelRight)
                     {
-                        flag = true;
+                        resizeWidth = true;
                     }
                     else if (sender == this.panelBottom)
                     {
-                        flag2 = true;
+                        resizeHeight = true;
                     }
                     else if (sender == this.panelCorner)
                     {
-                        flag = true;
-                        flag2 = true;
+                        resizeWidth = true;
+                        resizeHeight = true;
                     }
-                    Point point = new Point(((e.X - this.m_ResizeStart.X) * ((flag == false) ? 0 : 1)), ((e.Y - this.m_ResizeStart.Y) * ((flag2 == false) ? 0 : 1)));
-                    Size startSize = this.Size;
-                    int startWidth = startSize.Width;
-                    Size startSize2 = this.Size;
-                    int startHeight = startSize2.Height;
-                    this.Size = new Size(point.X + startWidth, point.Y + startHeight);
+                    Point growth = new Point((e.X - this.m_ResizeStart.X) * (resizeWidth ? 1 : 0), (e.Y - this.m_ResizeStart.Y) * (resizeHeight ? 1 : 0));
+                    this.Size = new Size(growth.X + this.Size.Width, growth.Y + this.Size.Height);
                     base.Invalidate();
                     base.Refresh();
-                    lastTime = System.DateTime.Now;
-
-                    this.m_LastRefresh = lastTime;
+                    this.m_LastRefresh = System.DateTime.Now;
                 }
             }
         }
