@@ -54,7 +54,6 @@ namespace Pridelio
                 this.m_Grab.AddControl(this.labelCaption);
                 this.m_Grab.AddControl(this.pictureBoxLogo);
 
-                Screen primaryScreen = Screen.PrimaryScreen;
                 Rectangle workingArea = Screen.GetWorkingArea(this);
                 this.MaximizedBounds = workingArea;
             }
@@ -99,7 +98,6 @@ namespace Pridelio
                 IntPtr wParam = m.WParam;
                 if (wParam.ToInt32() == 0x2f)
                 {
-                    Screen primaryScreen = Screen.PrimaryScreen;
                     Rectangle workingArea = Screen.GetWorkingArea(this);
                     this.MaximizedBounds = workingArea;
                 }
@@ -152,7 +150,6 @@ namespace Pridelio
 
         protected void InitializeComponents()
         {
-            bool flag = true;
             System.Resources.ResourceManager resourceManager = new System.Resources.ResourceManager(typeof(PridelioFormTemplate));
             this.panelTop.SuspendLayout();
             base.SuspendLayout();
@@ -208,12 +205,12 @@ namespace Pridelio
             this.panelTop.Anchor = (AnchorStyles.Right | AnchorStyles.Top | AnchorStyles.Left);
             this.panelTop.BackColor = Color.FromArgb(0xf7, 0xc4, 0x3b);
             this.panelTop.Controls.Add(this.labelCaption);
-            if (this.MaximizeBox == flag)
+            if (this.MaximizeBox)
             {
                 this.panelTop.Controls.Add(this.pictureBoxMaximize);
             }
             this.panelTop.Controls.Add(this.pictureBoxClose);
-            if (this.MinimizeBox == flag)
+            if (this.MinimizeBox)
             {
                 this.panelTop.Controls.Add(this.pictureBoxMinimize);
             }
@@ -227,15 +224,15 @@ namespace Pridelio
             this.labelCaption.Anchor = (AnchorStyles.Right | AnchorStyles.Top | AnchorStyles.Left);
             this.labelCaption.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold);
             this.labelCaption.ImeMode = ImeMode.NoControl;
-            this.labelCaption.Location = new Point(new Size(0xbc, 0x26).Width - 32, new Point(0, 0).Y + 14);
+            this.labelCaption.Location = new Point(0xbc - 32, 14);
             this.labelCaption.Name = "labelCaption";
-            this.labelCaption.Size = new Size(((this.ClientSize.Width - new Size(0xbc, 0x26).Width) - this.ClientSize.Width) + (this.ClientSize.Width - 0x45), 0x11);
+            this.labelCaption.Size = new Size(this.ClientSize.Width - 0x45 - 0xbc, 0x11);
             this.labelCaption.TabIndex = 13;
             this.labelCaption.DoubleClick += new EventHandler(this.pictureBoxMaximize_Click);
             this.pictureBoxMaximize.Anchor = (AnchorStyles.Right | AnchorStyles.Top);
             this.pictureBoxMaximize.Image = (Image)resourceManager.GetObject("pictureBoxMaximize.Image");
             this.pictureBoxMaximize.ImeMode = ImeMode.NoControl;
-            this.pictureBoxMaximize.Location = new Point(new Point(0, 0).X + (this.ClientSize.Width - 0x2f), new Point(0, 0).Y + 13);
+            this.pictureBoxMaximize.Location = new Point(this.ClientSize.Width - 0x2f, 13);
             this.pictureBoxMaximize.Name = "pictureBoxMaximize";
             this.pictureBoxMaximize.Size = new Size(0x13, 0x10);
             this.pictureBoxMaximize.SizeMode = PictureBoxSizeMode.AutoSize;
@@ -248,7 +245,7 @@ namespace Pridelio
             this.pictureBoxClose.Anchor = (AnchorStyles.Right | AnchorStyles.Top);
             this.pictureBoxClose.Image = (Image)resourceManager.GetObject("pictureBoxClose.Image");
             this.pictureBoxClose.ImeMode = ImeMode.NoControl;
-            this.pictureBoxClose.Location = new Point(new Point(0, 0).X + (this.ClientSize.Width - 0x19), new Point(0, 0).Y + 13);
+            this.pictureBoxClose.Location = new Point(this.ClientSize.Width - 0x19, 13);
             this.pictureBoxClose.Name = "pictureBoxClose";
             this.pictureBoxClose.Size = new Size(0x13, 0x10);
             this.pictureBoxClose.SizeMode = PictureBoxSizeMode.AutoSize;
@@ -261,7 +258,7 @@ namespace Pridelio
             this.pictureBoxMinimize.Anchor = (AnchorStyles.Right | AnchorStyles.Top);
             this.pictureBoxMinimize.Image = (Image)resourceManager.GetObject("pictureBoxMinimize.Image");
             this.pictureBoxMinimize.ImeMode = ImeMode.NoControl;
-            this.pictureBoxMinimize.Location = new Point(new Point(0, 0).X + (this.ClientSize.Width - 0x45), new Point(0, 0).Y + 13);
+            this.pictureBoxMinimize.Location = new Point(this.ClientSize.Width - 0x45, 13);
             this.pictureBoxMinimize.Name = "pictureBoxMinimize";
             this.pictureBoxMinimize.Size = new Size(0x13, 0x10);
             this.pictureBoxMinimize.SizeMode = PictureBoxSizeMode.AutoSize;
@@ -279,7 +276,7 @@ namespace Pridelio
 
 
             this.pictureBoxLogo.ImeMode = ImeMode.NoControl;
-            this.pictureBoxLogo.Location = new Point(new Point(0, 0).X + 5, new Point(0, 0).Y + 8);
+            this.pictureBoxLogo.Location = new Point(5, 8);
             this.pictureBoxLogo.Name = "pictureBoxLogo";
             this.pictureBoxLogo.Size = new Size(0xbc, 0x26);
             this.pictureBoxLogo.SizeMode = PictureBoxSizeMode.AutoSize;
