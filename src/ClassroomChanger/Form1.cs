@@ -372,7 +372,7 @@ namespace ClassroomChanger
 				progressRestart.Value = progressRestart.Maximum;
 				MessageBox.Show(ChangedAddress, Strings.Get("MAIN_NAME", "Pridelio Study Classroom changer"), MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 				progressRestart.Value = 0;
-				((System.IDisposable)this).Dispose();
+				this.Dispose();
 			}
 			catch(Exception)
 			{
